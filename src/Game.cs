@@ -151,10 +151,10 @@ public class Game : MonoBehaviour {
 
         Debug.Log(turnNum);
 
-        if (turnNum % 2 == 1) {
-            // On the second ball of a frame the first ball's count is taken away to store only
+        if ((turnNum % 2 == 1 && scoreTable[whoseTurn][turnNum - 1] < 10) || (turnNum == 20 && scoreTable[whoseTurn][18] == 10 && scoreTable[whoseTurn][19] < 10)) {
+            // While the pins of the ball before still stand, its count is taken away to store only
             // this ball's pins. Example: first ball 7, results[10] = 9 on the second, so 2 is
-            // stored.
+            // stored. In the tenth frame the pins are set up again after a strike or a spare.
             scoreTable[whoseTurn][turnNum] = numPinsDowned - scoreTable[whoseTurn][turnNum - 1];
         }
         else {
@@ -302,6 +302,10 @@ public class Game : MonoBehaviour {
     /// Compares the running totals of the tenth frame. Equal totals show the tie text.
     /// </summary>
     void endGame() {
+        // The last ball's total is added before the totals are compared. Once end is set,
+        // LateUpdate only listens for escape, which resets through the menu.
+        end = true;
+        updateSumScores();
         if (sums[0][9] > sums[1][9]) {
             vic1.gameObject.SetActive(true);
         }
@@ -311,8 +315,6 @@ public class Game : MonoBehaviour {
         else {
             tie.gameObject.SetActive(true);
         }
-        // Once set, LateUpdate only listens for escape, which resets through the menu.
-        end = true;
     }
 
     /// <summary>
@@ -326,9 +328,12 @@ public class Game : MonoBehaviour {
 
     /// <summary>
     /// Clears every ball and total to -1, meaning not yet played. The board then shows "-"
-    /// everywhere and the result texts are hidden.
+    /// everywhere and the result texts are hidden. A new game begins at player 1's first frame.
     /// </summary>
     public void hardReset() {
+        end = false;
+        whoseTurn = 0;
+        turnNum = 0;
         for (int i = 0; i < 2; i++) {
             for (int j = 0; j < 21; j++) {
                 scoreTable[i][j] = -1;
@@ -352,7 +357,7 @@ public class Game : MonoBehaviour {
     /// </summary>
     void updateSumScores() {
         for (int i = 0; i < 2; i++) {
-            for (int j = 0; j < 10; j++) {
+            for (int j = 0; j < 9; j++) {
                 int first = scoreTable[i][2 * j];
                 int second = scoreTable[i][2 * j + 1];
                 sums[i][j] = first + second;
@@ -361,24 +366,27 @@ public class Game : MonoBehaviour {
                 if (first == -1) {
                     sums[i][j] = -1;
                 } else if (first == 10) {
-                    // A strike needs the next two balls. Until the next frame's first ball exists,
-                    // the total stays pending (-2).
+                    // A strike needs the next two balls. Until both exist, the total stays
+                    // pending (-2).
                     if (scoreTable[i][2 * j + 2] == -1) { // strike, after that no info
                         sums[i][j] = -2;
                     }
                     else if (scoreTable[i][2 * j + 2] == 10) {
                         // After two strikes in a row, the second bonus ball is the first ball of
-                        // the frame two ahead. Example: strike, strike, then 5 gives 20 + 5 + the
-                        // ball after it.
-                        if (scoreTable[i][2 * j + 4] == -1) {
+                        // the frame two ahead, or after frame 9 the tenth frame's second ball.
+                        // Example: strike, strike, then 5 gives 25.
+                        int next = System.Math.Min(2 * j + 4, 19);
+                        if (scoreTable[i][next] == -1) {
                             sums[i][j] = -2;
                         }
-                        else if (scoreTable[i][2 * j + 4] < 10) {
-                            sums[i][j] = 20 + scoreTable[i][2 * j + 4] + scoreTable[i][2 * j + 5];
+                        else if (scoreTable[i][next] < 10) {
+                            sums[i][j] = 20 + scoreTable[i][next];
                         } else {
                             // Three strikes in a row score the maximum 30 for the frame.
                             sums[i][j] = 30;
                         }
+                    } else if (scoreTable[i][2 * j + 3] == -1) {
+                        sums[i][j] = -2;
                     } else {
                         // A strike followed by an open or spare frame adds both its balls.
                         // Example: strike, then 3 and 4, gives 17.
@@ -394,10 +402,18 @@ public class Game : MonoBehaviour {
                     }
                 }
             }
-            // 10th frame logic
+            // 10th frame logic: the frame adds its own balls only.
+            sums[i][9] = scoreTable[i][18] + scoreTable[i][19];
             if (scoreTable[i][20] >= 0) {
                 // The tenth frame's third ball adds straight into that frame's own total.
                 sums[i][9] += scoreTable[i][20];
+            }
+            // It waits while a ball it needs is not yet thrown: the second, or the third after a
+            // strike or a spare while the player still bowls.
+            if (scoreTable[i][18] == -1) {
+                sums[i][9] = -1;
+            } else if (scoreTable[i][19] == -1 || (scoreTable[i][20] == -1 && sums[i][9] >= 10 && whoseTurn == i && !end)) {
+                sums[i][9] = -2;
             }
         }
         for (int i = 0; i < 2; i++) {
@@ -434,8 +450,8 @@ public class Game : MonoBehaviour {
     }
 
     /// <summary>
-    /// Writes each ball's mark. A strike shows "X" with a blank second box, a spare shows "/" in
-    /// the second box, and an unthrown ball shows "-".
+    /// Writes each ball's mark. A strike shows "X" with a blank second box in frames 1 to 9, a
+    /// spare shows "/" in the second box, and an unthrown ball shows "-".
     /// </summary>
     void updateLiteralScores() {
         // Player 1
@@ -550,7 +566,7 @@ public class Game : MonoBehaviour {
         // Frame 10
         if (scoreTable[0][18] == 10) {
             p1t19.text = "X";
-            p1t20.text = " ";
+            p1t20.text = scoreTable[0][19] == 10 ? "X" : (scoreTable[0][19] < 0 ? "-" : scoreTable[0][19].ToString());
         }
         else if (scoreTable[0][18] + scoreTable[0][19] == 10) {
             p1t19.text = scoreTable[0][18].ToString();
@@ -566,7 +582,7 @@ public class Game : MonoBehaviour {
         if (scoreTable[0][18] == 10) {
             if (scoreTable[0][20] == 10) {
                 p1t21.text = "X";
-            } else if (scoreTable[0][19] + scoreTable[0][20] == 10) {
+            } else if (scoreTable[0][19] < 10 && scoreTable[0][19] + scoreTable[0][20] == 10) {
                 p1t21.text = "/";
             } else {
                 p1t21.text = scoreTable[0][20] < 0 ? "-" : scoreTable[0][20].ToString();
@@ -698,7 +714,7 @@ public class Game : MonoBehaviour {
         // Frame 10
         if (scoreTable[1][18] == 10) {
             p2t19.text = "X";
-            p2t20.text = " ";
+            p2t20.text = scoreTable[1][19] == 10 ? "X" : (scoreTable[1][19] < 0 ? "-" : scoreTable[1][19].ToString());
         }
         else if (scoreTable[1][18] + scoreTable[1][19] == 10) {
             p2t19.text = scoreTable[1][18].ToString();
@@ -713,7 +729,7 @@ public class Game : MonoBehaviour {
             if (scoreTable[1][20] == 10) {
                 p2t21.text = "X";
             }
-            else if (scoreTable[1][19] + scoreTable[1][20] == 10) {
+            else if (scoreTable[1][19] < 10 && scoreTable[1][19] + scoreTable[1][20] == 10) {
                 p2t21.text = "/";
             }
             else {
