@@ -157,27 +157,24 @@ public class Scene
     public bool Run(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        string command = words.Length > 0 ? words[0] : "";
-        int count = words.Length > 2 ? int.Parse(words[2]) : words.Length > 1 && command == "wait" ? int.Parse(words[1]) : 1;
-        switch (command)
+        switch (words.Length > 0 ? words[0] : "")
         {
-            case "click":
+            case "click" when words.Length == 2:
                 // As the scene's Button.onClick would, for a button on screen.
-                GameObject shown = GameObject.Find(words[1]);
-                if (shown?.GetComponent<Button>() != null) pushButton.ClickEvent(buttons[words[1]]);
+                if (GameObject.Find(words[1])?.GetComponent<Button>() != null) pushButton.ClickEvent(buttons[words[1]]);
                 Engine.Frame();
                 return true;
-            case "press":
+            case "press" when words.Length == 2:
                 Engine.Frame(words[1], words[1]);
                 return true;
-            case "hold":
-                for (int i = 0; i < count && !Engine.quit; i++) Engine.Frame(i == 0 ? words[1] : null, words[1]);
+            case "hold" when words.Length == 3 && int.TryParse(words[2], out int held):
+                for (int i = 0; i < held && !Engine.quit; i++) Engine.Frame(i == 0 ? words[1] : null, words[1]);
                 return true;
-            case "mouse":
-                Engine.Frame(null, null, float.Parse(words[1]), float.Parse(words[2]));
+            case "mouse" when words.Length == 3 && float.TryParse(words[1], out float dx) && float.TryParse(words[2], out float dy):
+                Engine.Frame(null, null, dx, dy);
                 return true;
-            case "wait":
-                for (int i = 0; i < count && !Engine.quit; i++) Engine.Frame();
+            case "wait" when words.Length == 2 && int.TryParse(words[1], out int frames):
+                for (int i = 0; i < frames && !Engine.quit; i++) Engine.Frame();
                 return true;
         }
         return false;
