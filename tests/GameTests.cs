@@ -77,6 +77,7 @@ public class GameTests : SceneTest
     [Fact]
     public void AThrowIsCountedMarkedAndSweptUp()
     {
+        Vector3[] spots = scene.pins.Select(pin => pin.transform.position).ToArray();
         Play("click StartButton");
         AimLeft();
         Play("hold z 30", "press space");
@@ -95,7 +96,12 @@ public class GameTests : SceneTest
         Play("wait 250");
         Assert.Equal("Hit space to start a new round!", Shown("tooltip"));
         Assert.Equal(standing, scene.pins.Select(Upright));
-        Assert.All(scene.pins, pin => Assert.Equal(2.5f, pin.transform.position.y));
+        for (int i = 0; i < 10; i++)
+        {
+            Assert.Equal(spots[i].x, scene.pins[i].transform.position.x);
+            Assert.Equal(spots[i].y, scene.pins[i].transform.position.y);
+            Assert.InRange(scene.pins[i].transform.position.z - spots[i].z, 0f, 0.31f);
+        }
 
         AimLeft();
         Play("hold z 30", "press space", "wait 800");
