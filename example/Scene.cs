@@ -50,6 +50,8 @@ public class Scene
         // the pit to the wall.
         Box("Lane", new Vector3(0f, 1.5f, -25f), new Vector3(10f, 1f, 250f), false);
         Box("Wall", new Vector3(0f, 7f, 105f), new Vector3(10f, 10f, 10f), false);
+        // Triggers: the approach up to the foul line at z -110; the pin deck, which the ball leaves
+        // into the pit at z 96; the sides of lane, deck and pit; the lane past the foul line.
         FoulBoundary foul = Box("Foul Line", new Vector3(0f, 10f, -130f), new Vector3(10f, 20f, 40f), true).AddComponent<FoulBoundary>();
         foul.bm = ball;
         FoulBoundary deck = Box("Pin Deck", new Vector3(0f, 10f, 91f), new Vector3(10f, 20f, 10f), true).AddComponent<FoulBoundary>();
