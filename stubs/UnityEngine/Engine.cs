@@ -41,14 +41,13 @@ namespace UnityEngine
             foreach (MonoBehaviour script in Scripts()) Send(script, "LateUpdate");
         }
 
-        // Enabled scripts on active objects.
-        static List<MonoBehaviour> Scripts() =>
-            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
+        // Enabled scripts on active objects, of every object or of the ones given.
+        static List<MonoBehaviour> Scripts(IEnumerable<GameObject> on = null) =>
+            (on ?? objects).Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(s => s.enabled).ToList();
 
         internal static void Send(GameObject target, string message, object argument)
         {
-            if (!target.activeInHierarchy) return;
-            foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().Where(s => s.enabled)) Send(script, message, argument);
+            foreach (MonoBehaviour script in Scripts(new[] { target })) Send(script, message, argument);
         }
 
         // Messages are found by name, private ones too. Like Unity, an exception is logged and the
