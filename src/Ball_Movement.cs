@@ -22,6 +22,7 @@ public class Ball_Movement : MonoBehaviour {
 	private bool active;
 	private bool soundPlayed;
 	private bool passiveCountdown;
+	private bool spacePressed;
 
 	
 	/// <summary>
@@ -53,6 +54,14 @@ public class Ball_Movement : MonoBehaviour {
 	}
 	
 	
+	// A key press lasts one rendered frame, which may hold no physics step, so it is kept for the
+	// next FixedUpdate.
+	void Update(){
+		if(Input.GetKeyDown("space")){
+			spacePressed = true;
+		}
+	}
+
 	/// <summary>
 	/// Nothing runs until startBall sets active; ResetBall clears it again after each round.
 	/// </summary>
@@ -77,7 +86,7 @@ public class Ball_Movement : MonoBehaviour {
 			}
 		}
 		//Controls for dropping bowling ball down the lane
-		if(Input.GetKeyDown("space") && !ballDropped){
+		if(spacePressed && !ballDropped){
 			// The ball can only be dropped once it is already moving forward down the lane.
 			if(rb.velocity.z > 0.0f){
 				tooltip.text = "You did it!";
@@ -96,6 +105,7 @@ public class Ball_Movement : MonoBehaviour {
 		rb.AddForce(YAngle*5.5f,ZAngle*1.5f,100.0f,ForceMode.Acceleration);
 		}
         }
+		spacePressed = false;
 	}
 	
 	public void BoundariesExceeded(int boundaryCode){

@@ -80,7 +80,10 @@ public class GameTests : SceneTest
         Vector3[] spots = scene.pins.Select(pin => pin.transform.position).ToArray();
         Play("click StartButton");
         AimLeft();
-        Play("hold z 30", "press space");
+        // Space is pressed on a frame drawn between two physics steps.
+        Play("hold z 30");
+        Engine.Frame("space", "space", physics: false);
+        Play("wait 1");
         Assert.Equal("You did it!", Shown("tooltip"));
         Play("wait 250");
         Assert.Equal(new Vector3(), scene.ball.GetComponent<Rigidbody>().velocity);

@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        // One frame is one fixed step.
+        // The fixed step. A frame holds one, unless it is drawn faster.
         public const float step = 0.02f;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         public static readonly List<string> sounds = new List<string>();
@@ -27,16 +27,20 @@ namespace UnityEngine
             quit = false;
         }
 
-        // One frame, in Unity's order: Start, FixedUpdate, the physics step, Update, LateUpdate.
-        public static void Frame(string pressed = null, string held = null, float mouseX = 0f, float mouseY = 0f)
+        // One frame, in Unity's order: Start, FixedUpdate, the physics step, Update, LateUpdate. A
+        // frame drawn faster than the fixed step holds no FixedUpdate and no physics step.
+        public static void Frame(string pressed = null, string held = null, float mouseX = 0f, float mouseY = 0f, bool physics = true)
         {
             Input.down = new HashSet<string> { pressed };
             Input.held = new HashSet<string> { held };
             Input.mouseX = mouseX;
             Input.mouseY = mouseY;
             foreach (MonoBehaviour script in Scripts().Where(s => started.Add(s)).ToList()) Send(script, "Start");
-            foreach (MonoBehaviour script in Scripts()) Send(script, "FixedUpdate");
-            Physics.Step();
+            if (physics)
+            {
+                foreach (MonoBehaviour script in Scripts()) Send(script, "FixedUpdate");
+                Physics.Step();
+            }
             foreach (MonoBehaviour script in Scripts()) Send(script, "Update");
             foreach (MonoBehaviour script in Scripts()) Send(script, "LateUpdate");
         }
