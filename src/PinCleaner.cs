@@ -193,19 +193,20 @@ public class PinCleaner : MonoBehaviour {
                 count = 0;
                 break;
             // x and z are forced to fixed pin spots, and y is the current (lifted) height lowered
-            // by 0.1. count is 0 on entry, so the test passes on the first frame and this stage
-            // runs for a single frame.
+            // by 0.1. With code 1 that is every pin; otherwise only the standing ones, so pins
+            // swept off the deck stay off it. count is 0 on entry, so the test passes on the first
+            // frame and this stage runs for a single frame.
             case (int)cleaner_state.movePins:
-                rb1.transform.position = new Vector3(-0.321f, rb1.transform.position.y - 0.1f, 89.403f);
-                rb2.transform.position = new Vector3(-1.281f, rb2.transform.position.y - 0.1f, 90.91f);
-                rb3.transform.position = new Vector3(0.629f, rb3.transform.position.y - 0.1f, 90.893f);
-                rb4.transform.position = new Vector3(-2.241f, rb4.transform.position.y - 0.1f, 92.433f);
-                rb5.transform.position = new Vector3(-0.321f, rb5.transform.position.y - 0.1f, 92.353f);
-                rb6.transform.position = new Vector3(1.579f, rb6.transform.position.y - 0.1f, 92.353f);
-                rb7.transform.position = new Vector3(-3.181f, rb7.transform.position.y - 0.1f, 93.923f);
-                rb8.transform.position = new Vector3(-1.261f, rb8.transform.position.y - 0.1f, 93.923f);
-                rb9.transform.position = new Vector3(0.629f, rb9.transform.position.y - 0.1f, 93.923f);
-                rb10.transform.position = new Vector3(2.5489998f, rb10.transform.position.y - 0.1f, 93.923f);
+                if (code == 1 || results[0] == 1) rb1.transform.position = new Vector3(-0.321f, rb1.transform.position.y - 0.1f, 89.403f);
+                if (code == 1 || results[1] == 1) rb2.transform.position = new Vector3(-1.281f, rb2.transform.position.y - 0.1f, 90.91f);
+                if (code == 1 || results[2] == 1) rb3.transform.position = new Vector3(0.629f, rb3.transform.position.y - 0.1f, 90.893f);
+                if (code == 1 || results[3] == 1) rb4.transform.position = new Vector3(-2.241f, rb4.transform.position.y - 0.1f, 92.433f);
+                if (code == 1 || results[4] == 1) rb5.transform.position = new Vector3(-0.321f, rb5.transform.position.y - 0.1f, 92.353f);
+                if (code == 1 || results[5] == 1) rb6.transform.position = new Vector3(1.579f, rb6.transform.position.y - 0.1f, 92.353f);
+                if (code == 1 || results[6] == 1) rb7.transform.position = new Vector3(-3.181f, rb7.transform.position.y - 0.1f, 93.923f);
+                if (code == 1 || results[7] == 1) rb8.transform.position = new Vector3(-1.261f, rb8.transform.position.y - 0.1f, 93.923f);
+                if (code == 1 || results[8] == 1) rb9.transform.position = new Vector3(0.629f, rb9.transform.position.y - 0.1f, 93.923f);
+                if (code == 1 || results[9] == 1) rb10.transform.position = new Vector3(2.5489998f, rb10.transform.position.y - 0.1f, 93.923f);
                 // With count reset to 0 in the disappear stage, this is true on the first pass.
                 if (count <= 0.1f)
                 {

@@ -90,6 +90,7 @@ public class GameTests : SceneTest
         Assert.Equal(99.5f, scene.ball.transform.position.z);
         Assert.Single(Engine.sounds, "pin hit");
         bool[] standing = scene.pins.Select(Upright).ToArray();
+        Vector3[] lying = scene.pins.Select(pin => pin.transform.position).ToArray();
         int down = standing.Count(s => !s);
         Assert.InRange(down, 1, 9);
         Play("wait 150");
@@ -104,6 +105,8 @@ public class GameTests : SceneTest
             Assert.Equal(spots[i].x, scene.pins[i].transform.position.x);
             Assert.Equal(spots[i].y, scene.pins[i].transform.position.y);
             Assert.InRange(scene.pins[i].transform.position.z - spots[i].z, 0f, 0.31f);
+            // A fallen pin is not set back on the deck.
+            if (!standing[i]) Assert.Equal(lying[i], scene.pins[i].transform.position);
         }
 
         AimLeft();
