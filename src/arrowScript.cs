@@ -94,7 +94,7 @@ public class arrowScript : MonoBehaviour
                 Zrot = (float)arrow.transform.eulerAngles.z;
                 // Euler z wraps to 0-360, so a tilt near zero reads as either above 350 or below
                 // 12; "or" accepts both sides of the wrap.
-                if (Zrot + Y > 350 || Y + Zrot < 12)
+                if (Zrot - Y > 350 || Zrot - Y < 12)
                 {
                     arrow.transform.eulerAngles = new Vector3(arrow.transform.eulerAngles.x, arrow.transform.eulerAngles.y, Zrot - Y * speed);
                 }

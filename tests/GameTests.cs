@@ -64,13 +64,16 @@ public class GameTests : SceneTest
         for (int i = 0; i < 35; i++) Play("mouse 2 0");
         Play("press space");
         for (int i = 0; i < 60; i++) Play("mouse 0 1");
+        float edge = scene.arrow.transform.eulerAngles.z;
+        Play("mouse 0 -1");
         Vector3 aim = scene.arrow.transform.eulerAngles;
         Play("press space");
         float x = scene.arrow.transform.position.x;
         Assert.InRange(x, 2.6f, 3.7f);
         Assert.Equal(x, scene.ball.transform.position.x);
         Assert.InRange(aim.y, 100f, 105f);
-        Assert.InRange(aim.z, 340f, 350f);
+        Assert.InRange(edge, 350f, 351f);
+        Assert.True(aim.z > edge);
         Assert.Equal("Hold Z to add force, then release with space!", Shown("tooltip"));
     }
 
