@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Follows the player on x and z but keeps the starting height from offset.
+/// Follows the player on x and z but keeps its starting height.
 /// </summary>
 public class CameraMovement : MonoBehaviour {
     public GameObject player;
@@ -15,7 +15,7 @@ public class CameraMovement : MonoBehaviour {
 
     void LateUpdate () {
 	if(move){
-        	transform.position = new Vector3(player.transform.position.x + offset.x, offset.y, player.transform.position.z + offset.z);
+        	transform.position = new Vector3(player.transform.position.x + offset.x, transform.position.y, player.transform.position.z + offset.z);
 	}
     }
 	// Stop the camera from moving.
