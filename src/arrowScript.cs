@@ -75,7 +75,7 @@ public class arrowScript : MonoBehaviour
                 state = (int)arrow_state.moveAcrossX;
                 break;
             case (int)arrow_state.moveAcrossX:
-                Xpos = (float)arrow.transform.position.x;
+                Xpos = arrow.transform.position.x;
                 // The bound test adds raw X, but the move adds X * speed, so the arrow can stop
                 // just short of ±3.7.
                 if (Xpos+X < 3.7 && X+Xpos > -3.7)
@@ -84,14 +84,14 @@ public class arrowScript : MonoBehaviour
                 }
                 break;
             case (int)arrow_state.rotateAcrossY:
-                Yrot = (float)arrow.transform.eulerAngles.y;
+                Yrot = arrow.transform.eulerAngles.y;
                 if (Yrot + X < 105 && X + Yrot > 75)
                 {
                     arrow.transform.eulerAngles = new Vector3(arrow.transform.eulerAngles.x, Yrot + X * speed2, arrow.transform.eulerAngles.z);
                 }
                 break;
             case (int)arrow_state.rotateAcrossZ:
-                Zrot = (float)arrow.transform.eulerAngles.z;
+                Zrot = arrow.transform.eulerAngles.z;
                 // Euler z wraps to 0-360, so a tilt near zero reads as either above 350 or below
                 // 12; "or" accepts both sides of the wrap.
                 if (Zrot - Y > 350 || Zrot - Y < 12)
