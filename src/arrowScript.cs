@@ -32,7 +32,7 @@ public class arrowScript : MonoBehaviour
     void Start()
     {
         rend = GetComponent<Renderer>();
-        state = 0;
+        state = (int)arrow_state.disappear;
         tooltip = GameObject.Find("tooltip").GetComponent<Text>();
     }
 
