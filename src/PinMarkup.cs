@@ -33,7 +33,7 @@ public class PinMarkup : MonoBehaviour {
     public int[] CheckPins()
     {
         // Counts pins judged fallen.
-        int i = 0;
+        int numPinsDowned = 0;
         int[] results = new int[11];
 
         // eulerAngles are in 0..360, so "within 20 degrees of upright" means below 20 or above
@@ -47,7 +47,7 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[0] = 0;
             img1.texture = pinUnchecked;
         }
@@ -59,7 +59,7 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[1] = 0;
             img2.texture = pinUnchecked;
         }
@@ -71,7 +71,7 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[2] = 0;
             img3.texture = pinUnchecked;
         }
@@ -83,7 +83,7 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[3] = 0;
             img4.texture = pinUnchecked;
         }
@@ -95,7 +95,7 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[4] = 0;
             img5.texture = pinUnchecked;
         }
@@ -107,7 +107,7 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[5] = 0;
             img6.texture = pinUnchecked;
         }
@@ -119,7 +119,7 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[6] = 0;
             img7.texture = pinUnchecked;
         }
@@ -131,7 +131,7 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[7] = 0;
             img8.texture = pinUnchecked;
         }
@@ -143,7 +143,7 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[8] = 0;
             img9.texture = pinUnchecked;
         }
@@ -155,14 +155,14 @@ public class PinMarkup : MonoBehaviour {
         }
         else
         {
-            i = i + 1;
+            numPinsDowned = numPinsDowned + 1;
             results[9] = 0;
             img10.texture = pinUnchecked;
         }
 
         
         // Stored after all ten checks so it matches the zeros in entries 0..9.
-        results[10] = i;
+        results[10] = numPinsDowned;
         return results;
     }
 }
