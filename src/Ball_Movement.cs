@@ -15,7 +15,7 @@ public class Ball_Movement : MonoBehaviour {
 	private float YAngle;
 	private float ZAngle;
 	
-	private AudioSource[] pinSound;
+	private AudioSource[] sounds;
 	private bool ballDropped;
 	private bool countdown;
 	private float timeLeft = 3.0f;
@@ -30,7 +30,7 @@ public class Ball_Movement : MonoBehaviour {
 	/// </summary>
 	private void Start () {
             rb = GetComponent<Rigidbody>();
-            pinSound = GetComponents<AudioSource>();
+            sounds = GetComponents<AudioSource>();
             ballDropped = false;
 		active = false;
 
@@ -143,12 +143,12 @@ public class Ball_Movement : MonoBehaviour {
 
 
 	public void playSound(){
-		pinSound[1].Play();
+		sounds[1].Play();
 	}
 
 	void OnCollisionEnter(Collision collision){
             	if(collision.gameObject.tag == "Pin" && !soundPlayed){
-                	pinSound[0].Play();
+                	sounds[0].Play();
 			soundPlayed = true;
 			cm.StopCamera();
 		}
